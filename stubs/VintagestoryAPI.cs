@@ -48,7 +48,7 @@ namespace Vintagestory.API.Common
     public abstract class EntityBehavior
     {
         public Entity entity;
-        public EntityBehavior(Entity entity) { this.entity = entity; }
+        public EntityBehavior(Entity entity) => this.entity = entity;
     }
 }
 
