@@ -24,45 +24,45 @@ namespace EquusDestrier
             // With no modifying allele the base stays 0, so a red-homozygous horse gets 0 + 2 = 2.
             int textureIndex = 0;
 
-            int bay_buckskin = 3;
-            int cremello_palomino = 6;
-            int dun_cream = 9;
-            int perlino_smoky_cream = 10;
-            int silver_dapple = 13;
-            int black_silver_dapple = 14;
-            int creme_perle = 15;
+            int cream_base = 3;
+            int grey_base = 6;
+            int grey_homozygous = 9;
+            int silver_base = 10;
+            int silvering_cream = 13;
+            int cream_homozygous = 14;
+            int wildtype_bay = 15;
 
             //Cream
             if (genome.IsHomozygous("cream", "cream"))
             {
-                return black_silver_dapple;
+                return cream_homozygous;
             }
 
             //Grey
             if (genome.IsHomozygous("grey", "grey"))
             {
-                return dun_cream;
+                return grey_homozygous;
             }
 
             //Silvering cream
             if (genome.HasAllele("cream", "cream") && genome.HasAllele("silver", "silver"))
             {
-                return silver_dapple;
+                return silvering_cream;
             }
 
             //Wildtype bay
             if (genome.IsHomozygous("agouti", "wildtype") && genome.IsHomozygous("extension", "wildtype"))
             {
-                return creme_perle;
+                return wildtype_bay;
             }
 
             //Base colors
-            if (genome.HasAllele("grey", "grey")) { textureIndex = cremello_palomino; }
+            if (genome.HasAllele("grey", "grey")) { textureIndex = grey_base; }
             // Later assignments overwrite earlier ones, so silver outranks cream, and cream
             // outranks grey.
-            if (genome.HasAllele("cream", "cream")) { textureIndex = bay_buckskin; }
+            if (genome.HasAllele("cream", "cream")) { textureIndex = cream_base; }
 
-            if (genome.HasAllele("silver", "silver")) { textureIndex = perlino_smoky_cream; }
+            if (genome.HasAllele("silver", "silver")) { textureIndex = silver_base; }
 
             // Red is checked before black, so a horse homozygous for both gets +2; a silver
             // carrier that is red gets 10 + 2 = 12.
