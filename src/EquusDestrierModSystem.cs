@@ -8,8 +8,8 @@ namespace EquusDestrier
 {
     public class EquusDestrierModSystem : ModSystem
     {
-        public string ModId => base.Mod.Info.ModID;
-        public ILogger Logger => base.Mod.Logger;
+        public string ModId => Mod.Info.ModID;
+        public ILogger Logger => Mod.Logger;
         public ICoreAPI Api { get; private set; }
         public static EquusDestrierModSystem Instance { get; private set; }
         public static Harmony HarmonyInstance { get; private set; }
