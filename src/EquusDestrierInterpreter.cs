@@ -8,11 +8,8 @@ namespace EquusDestrier
 
         void GeneInterpreter.Interpret(EntityBehaviorGenetics genetics)
         {
-            var entity = genetics.entity;
-            var genome = genetics.Genome;
-
             // Watched attributes sync to clients, which pick the coat texture from this index.
-            entity.WatchedAttributes.SetInt("textureIndex", getTextureIndex(genome));
+            genetics.entity.WatchedAttributes.SetInt("textureIndex", getTextureIndex(genetics.Genome));
         }
 
         /// <summary>
