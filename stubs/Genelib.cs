@@ -13,7 +13,9 @@ namespace Genelib
     public class EntityBehaviorGenetics : EntityBehavior
     {
         public Genome Genome { get; set; }
-        public EntityBehaviorGenetics(Entity entity) : base(entity) { }
+        public EntityBehaviorGenetics(Entity entity) : base(entity)
+        {
+        }
     }
 
     public class Genome

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 
 namespace Vintagestory.API.Common
 {
-    public interface ILogger { }
+    public interface ILogger
+    {
+    }
 
     public class ModInfo
     {
@@ -20,10 +22,21 @@ namespace Vintagestory.API.Common
     public abstract class ModSystem
     {
         public Mod Mod { get; set; }
-        public virtual void StartPre(ICoreAPI api) { }
-        public virtual void Start(ICoreAPI api) { }
-        public virtual void StartServerSide(Server.ICoreServerAPI api) { }
-        public virtual void StartClientSide(Client.ICoreClientAPI api) { }
+        public virtual void StartPre(ICoreAPI api)
+        {
+        }
+
+        public virtual void Start(ICoreAPI api)
+        {
+        }
+
+        public virtual void StartServerSide(Server.ICoreServerAPI api)
+        {
+        }
+
+        public virtual void StartClientSide(Client.ICoreClientAPI api)
+        {
+        }
     }
 
     public interface ICoreAPI
@@ -43,7 +56,9 @@ namespace Vintagestory.API.Common
         public SyncedTreeAttribute WatchedAttributes { get; } = new();
     }
 
-    public class EntityAgent : Entity { }
+    public class EntityAgent : Entity
+    {
+    }
 
     public abstract class EntityBehavior
     {
@@ -54,7 +69,9 @@ namespace Vintagestory.API.Common
 
 namespace Vintagestory.API.Server
 {
-    public interface ICoreServerAPI : Common.ICoreAPI { }
+    public interface ICoreServerAPI : Common.ICoreAPI
+    {
+    }
 
     // The game's side of the API: keeps the entity classes registered by name and creates entities from them.
     public class ServerCoreAPI : ICoreServerAPI
@@ -67,5 +84,7 @@ namespace Vintagestory.API.Server
 
 namespace Vintagestory.API.Client
 {
-    public interface ICoreClientAPI : Common.ICoreAPI { }
+    public interface ICoreClientAPI : Common.ICoreAPI
+    {
+    }
 }
